@@ -396,6 +396,7 @@ public class EnemySpawnManager : MonoBehaviour
 
     public void killSpawning()
     {
+        StopCoroutine("spawnRoutine");
     }
 
     /**

@@ -27,6 +27,8 @@ public class Energy {
             GetInstance().LastTimeStampTicks = long.Parse(PlayerPrefs.GetString("Energy_LastTimeStampTicks"));
 
         } else {
+            GetInstance().CurrentEnergy = 100;
+            GetInstance().LastTimeStampTicks = System.DateTime.Now.Ticks;
             PlayerPrefs.SetInt("Energy_CurrentEnergy", 100);
             // PlayerPrefs has no long setter, so ticks are stored as a decimal string.
             PlayerPrefs.SetString("Energy_LastTimeStampTicks", System.DateTime.Now.Ticks.ToString());

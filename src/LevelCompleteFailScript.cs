@@ -100,9 +100,9 @@ public class LevelCompleteFailScript : MonoBehaviour {
 		STATCONSTANTS.updateXpLevel();
         bar = GameObject.Find("TopBar").GetComponent<TopBarScript>();
         bar.updateBars();
-        // The level number has already been advanced on completion, so the level just played is
-        // the stored number minus one.
-        txtLevel.text = (PreferenceManager.getLevelNumber()-1).ToString();
+        // On a win the level number has already been advanced, so the level just played is the
+        // stored number minus one; a fail leaves it as it was.
+        txtLevel.text = (PreferenceManager.getLevelNumber()-(Constants.isGameOver? 0 : 1)).ToString();
 		// getScore reads totalEnemies, so it has to run before the reset that follows.
 		txtScore.text = getScore().ToString();
 		txtHeadshots.text = (0).ToString();
@@ -245,7 +245,7 @@ public class LevelCompleteFailScript : MonoBehaviour {
 		
 		if(Constants.isGameOver){
 
-			GameAnalytics.NewDesignEvent("Level"+(PreferenceManager.getLevelNumber()-1).ToString()+":Failure");
+			GameAnalytics.NewDesignEvent("Level"+PreferenceManager.getLevelNumber().ToString()+":Failure");
 			// On a fail the coins are zeroed and shown as zero, but the cash earned is still
 			// granted.
 			coins = 0;
@@ -299,7 +299,7 @@ public class LevelCompleteFailScript : MonoBehaviour {
 	}
 
 	public void OnRetry(){
-		EnergyHandler.Instance.consumeEnergyForLevel();
+		GameEnergyManager.GetInstance().ConsumeLevelEquivalentEnergy();
         LeanTween.moveLocalX(Continue_Btn,525,0.5f).setEase(LeanTweenType.easeOutBack).setUseEstimatedTime(true);
 		LeanTween.moveLocalX(Retry_Button,525,0.5f).setEase(LeanTweenType.easeOutBack).setUseEstimatedTime(true);
 		LeanTween.moveLocalX(Home_Btn,-570,0.5f).setEase(LeanTweenType.easeOutBack).setUseEstimatedTime(true);

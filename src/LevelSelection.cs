@@ -32,9 +32,8 @@ public class LevelSelection : MonoBehaviour {
 
 		}
 		currentLevel = PreferenceManager.getLevelNumber();
-		// The level is wrapped to 1–15. Example: 17 becomes 2, and 30 becomes 0, in which case no
-		// button is marked current.
-		currentLevel = currentLevel > 15 ? (currentLevel %15) : currentLevel;
+		// The level is wrapped to 1–15. Example: 17 becomes 2, and 30 becomes 15.
+		currentLevel = currentLevel > 15 ? ((currentLevel - 1) %15) + 1 : currentLevel;
 		Debug.Log ("Testing value:" +currentLevel);
 		for(int i = 0 ; i < 15 ;i++){
 

@@ -12,7 +12,7 @@ public class Test : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        AdManager.Init();
+        Tapdaq.AdManager.Init();
     }
 
 
@@ -49,12 +49,12 @@ public class Test : MonoBehaviour
 
     public void LoadAd()
     {
-        AdManager.LoadNativeAdvertForTag("overall", TDNativeAdType.TDNativeAdType1x1Large);
+        Tapdaq.AdManager.LoadNativeAdvertForTag("overall", TDNativeAdType.TDNativeAdType1x1Large);
     }
 
     public void ShowAd()
     {
-        ad = AdManager.GetNativeAd(TDNativeAdType.TDNativeAdType1x1Large, "overall");
+        ad = Tapdaq.AdManager.GetNativeAd(TDNativeAdType.TDNativeAdType1x1Large, "overall");
         // The texture loads asynchronously; the impression is sent only after the image is shown.
         ad.LoadTexture((obj) =>
         {
@@ -63,41 +63,41 @@ public class Test : MonoBehaviour
                 nativeAdSprite = Sprite.Create(ad.texture, new Rect(0, 0, ad.texture.width, ad.texture.height), Vector2.one * 0.5f);
                 nativeAdImage.sprite = nativeAdSprite;
 
-                AdManager.SendNativeImpression(ad);
+                Tapdaq.AdManager.SendNativeImpression(ad);
             }
         });
     }
     public void ClickNativeAd()
     {
-        AdManager.SendNativeClick(ad);
+        Tapdaq.AdManager.SendNativeClick(ad);
     }
 
     public void ClickLoadStatic()
     {
-        AdManager.LoadInterstitial();
+        Tapdaq.AdManager.LoadInterstitial();
     }
 
     public void ClickLoadVideo()
     {
-        AdManager.LoadVideoWithTag("advert");
+        Tapdaq.AdManager.LoadVideoWithTag("advert");
     }
 
     public void ClickLoadRewardedVideo()
     {
-        AdManager.LoadRewardedVideo();
+        Tapdaq.AdManager.LoadRewardedVideo();
     }
 
     public void ShowStatic()
     {
-        AdManager.ShowInterstitial();
+        Tapdaq.AdManager.ShowInterstitial();
     }
     public void ShowVideo()
     {
-        AdManager.ShowVideo("advert");
+        Tapdaq.AdManager.ShowVideo("advert");
     }
     public void ShowRewardedVideo()
     {
-        AdManager.ShowRewardVideo();
+        Tapdaq.AdManager.ShowRewardVideo();
     }
 
 }

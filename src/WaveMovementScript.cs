@@ -8,7 +8,7 @@ public class WaveMovementScript : MonoBehaviour {
 
 	    void Start()
 	    {
-		 
+		 StartCoroutine("waveRoutine");
 	    }
 	    private float pX;
 	    private float pY;

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The gun model.
+/// </summary>
+public class Canon : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// An enemy's lower jaw.
+/// </summary>
+public class OpenMouthLowerJaw : MonoBehaviour
+{
+}

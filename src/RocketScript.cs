@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A pooled rocket; nothing fires rockets in the project.
+/// </summary>
+public class RocketScript : MonoBehaviour
+{
+}
