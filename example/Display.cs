@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Example
+{
+	/// <summary>
+	/// Prints what a screen would show: the active screens with their texts, and in the gameplay the
+	/// boat, the aim and each live enemy with the drag that would put it under the crosshair.
+	/// </summary>
+	public static class Display
+	{
+		public static void Show()
+		{
+			Console.WriteLine("== " + Engine.SceneName + ", " + Time.time.ToString("F1") + " s" + (Time.timeScale != 1 ? ", slow motion" : "") + " ==");
+			foreach (GameObject screen in Scenes.Screens)
+				Tree(screen, "");
+			PlayerScript player = UnityEngine.Object.FindObjectOfType<PlayerScript>();
+			if (player == null)
+				return;
+			MouseLook look = player.controlScript;
+			Vector3 aim = look.transform.localEulerAngles;
+			Console.WriteLine(string.Format("boat health {0:F0}, aim yaw {1:F1} pitch {2:F1}, rounds fired {3}", Mathf.Max(player.getHealth(), 0), Signed(aim.y), -Signed(aim.x), Constants.Bullet_Fired));
+			float degreesPerPixel = Program.FRAME * Time.timeScale * (Time.timeScale == 0.1f ? 12 : 1) * look.sensitivity;
+			foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("enemy"))
+			{
+				BaseSharkScript shark = enemy.GetComponent<BaseSharkScript>();
+				Vector3 d = look.transform.InverseTransformDirection(enemy.transform.position - look.transform.position);
+				float bearing = Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg;
+				float elevation = Mathf.Atan2(d.y, Mathf.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg;
+				Console.WriteLine(string.Format("{0} ({1}) {2:F1} m, bearing {3:F1} elevation {4:F1} (drag {5:F2} {6:F2}){7}",
+					enemy.name.Replace("(Clone)", ""), shark.sharkModel.activeSelf ? "shark" : "crocodile",
+					Vector3.Distance(enemy.transform.position, player.transform.position), bearing, elevation,
+					bearing / degreesPerPixel, elevation / degreesPerPixel,
+					shark.healthScript.enabled ? string.Format(", health bar {0:F0}%", shark.healthScript.bar.localScale.x * 100) : ""));
+			}
+		}
+
+		static float Signed(float angle)
+		{
+			return angle > 180 ? angle - 360 : angle;
+		}
+
+		/// <summary>
+		/// One line an active object, with its text; plain leaves are listed on their parent's line,
+		/// marked locked when their collider is off and current when their sprite is hidden.
+		/// </summary>
+		static void Tree(GameObject go, string indent)
+		{
+			if (!go.activeInHierarchy)
+				return;
+			List<string> leaves = new List<string>();
+			List<GameObject> branches = new List<GameObject>();
+			foreach (Transform child in go.transform)
+			{
+				GameObject c = child.gameObject;
+				if (!c.activeSelf)
+					continue;
+				if (c.transform.childCount == 0 && c.GetComponent<TextMesh>() == null)
+					leaves.Add(c.name + (c.collider != null && !c.collider.enabled ? "(locked)" : "") + (c.GetComponent<tk2dSprite>() != null && c.GetComponent<tk2dSprite>().color.a == 0 ? "(current)" : ""));
+				else
+					branches.Add(c);
+			}
+			TextMesh text = go.GetComponent<TextMesh>();
+			Console.WriteLine(indent + go.name + (text != null ? ": " + text.text : "") + (leaves.Count > 0 ? "  [" + string.Join(" ", leaves) + "]" : ""));
+			foreach (GameObject branch in branches)
+				Tree(branch, indent + "  ");
+		}
+	}
+}
