@@ -21,19 +21,28 @@ namespace Example
 			MouseLook look = player.controlScript;
 			Vector3 aim = look.transform.localEulerAngles;
 			Console.WriteLine(string.Format("boat health {0:F0}, aim yaw {1:F1} pitch {2:F1}, rounds fired {3}", Mathf.Max(player.getHealth(), 0), Signed(aim.y), -Signed(aim.x), Constants.Bullet_Fired));
-			float degreesPerPixel = Program.FRAME * Time.timeScale * (Time.timeScale == 0.1f ? 12 : 1) * look.sensitivity;
 			foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("enemy"))
 			{
 				BaseSharkScript shark = enemy.GetComponent<BaseSharkScript>();
-				Vector3 d = look.transform.InverseTransformDirection(enemy.transform.position - look.transform.position);
-				float bearing = Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg;
-				float elevation = Mathf.Atan2(d.y, Mathf.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg;
-				Console.WriteLine(string.Format("{0} ({1}) {2:F1} m, bearing {3:F1} elevation {4:F1} (drag {5:F2} {6:F2}){7}",
-					enemy.name.Replace("(Clone)", ""), shark.sharkModel.activeSelf ? "shark" : "crocodile",
-					Vector3.Distance(enemy.transform.position, player.transform.position), bearing, elevation,
-					bearing / degreesPerPixel, elevation / degreesPerPixel,
-					shark.healthScript.enabled ? string.Format(", health bar {0:F0}%", shark.healthScript.bar.localScale.x * 100) : ""));
+				Vector2 drag = DragTo(look, enemy.transform.position);
+				Console.WriteLine(string.Format("{0} ({1}) {2:F1} m (drag {3:F2} {4:F2}){5}", enemy.name.Replace("(Clone)", ""),
+					shark.sharkModel.activeSelf ? "shark" : "crocodile", Vector3.Distance(enemy.transform.position, player.transform.position),
+					drag.x, drag.y, shark.healthScript.enabled ? string.Format(", health bar {0:F0}%", shark.healthScript.bar.localScale.x * 100) : ""));
 			}
+		}
+
+		/// <summary>
+		/// The drag that turns the aim onto the point: MouseLook turns a pixel by the frame's time
+		/// times its sensitivity, yaw first, pitch up.
+		/// </summary>
+		public static Vector2 DragTo(MouseLook look, Vector3 point)
+		{
+			Vector3 d = point - look.transform.position;
+			Vector3 aim = look.transform.localEulerAngles;
+			float yaw = Mathf.DeltaAngle(aim.y, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg);
+			float pitch = Mathf.Atan2(d.y, Mathf.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg + Signed(aim.x);
+			float perPixel = Program.FRAME * Time.timeScale * (Time.timeScale == 0.1f ? 12 : 1) * look.sensitivity;
+			return new Vector2(yaw / perPixel, pitch / perPixel);
 		}
 
 		static float Signed(float angle)

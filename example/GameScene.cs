@@ -207,8 +207,8 @@ namespace Example
 			script.HeadshotCount = script.txtHeadshots.gameObject;
 			script.ScoreCount = script.txtScore.gameObject;
 			script.RewardsPanel = Obj("Rewards", root);
-			script.CashText = Text("Cash", script.RewardsPanel);
-			script.CoinsText = Text("Coins", script.RewardsPanel);
+			script.CashText = Text("RewardCash", script.RewardsPanel);
+			script.CoinsText = Text("RewardCoins", script.RewardsPanel);
 			script.CashValueText = script.CashText.gameObject;
 			script.CoinValueText = script.CoinsText.gameObject;
 			script.CashImage = Obj("CashIcon", script.RewardsPanel);
