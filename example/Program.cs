@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Threading;
@@ -31,9 +32,9 @@ namespace Example
 				{
 					Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
 				}
-				catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
+				catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is KeyNotFoundException)
 				{
-					Console.WriteLine("usage: wait S | drag DX DY | hold KEY S | mouse DX DY | click | send OBJECT METHOD | load SCENE | show | prefs | quit");
+					Console.WriteLine(e.Message + "\nusage: wait S | drag DX DY | hold KEY S | mouse DX DY | click | send OBJECT METHOD | load SCENE | show | prefs | quit");
 				}
 			}
 		}

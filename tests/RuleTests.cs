@@ -106,7 +106,7 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void ALostBoatTakesNoMoreDamage()
+	public void ALostBoatStopsTheSpawningAndTakesNoMoreDamage()
 	{
 		Play(2);
 		Boat.setDamage(100, false);
@@ -115,5 +115,7 @@ public class RuleTests : GameTest
 		Boat.setDamage(10, false);
 		Assert.Equal(0, Boat.getHealth());
 		Assert.Null(Find("Guns"));
+		Wait(4);
+		Assert.Empty(Enemies());
 	}
 }

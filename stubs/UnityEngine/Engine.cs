@@ -37,6 +37,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void LoadScene(string name)
 		{
+			Action builder = scenes[name];
 			foreach (GameObject go in GameObject.all.ToArray())
 			{
 				if (go.transform.parent == null)
@@ -47,7 +48,7 @@ namespace UnityEngine
 			loading = true;
 			try
 			{
-				scenes[name]();
+				builder();
 			}
 			finally
 			{
@@ -177,7 +178,11 @@ namespace UnityEngine
 
 		internal static void AddInvoke(MonoBehaviour owner, string methodName, float delay, float rate)
 		{
-			invokes.Add(new Invocation { owner = owner, method = FindMethod(owner.GetType(), methodName), due = time + delay, rate = rate });
+			MethodInfo method = FindMethod(owner.GetType(), methodName);
+			if (method == null)
+				Debug.Log("Trying to Invoke method: " + owner.GetType().Name + "." + methodName + " couldn't be called.");
+			else
+				invokes.Add(new Invocation { owner = owner, method = method, due = time + delay, rate = rate });
 		}
 
 		/// <summary>
