@@ -24,25 +24,34 @@ namespace Example
 			foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("enemy"))
 			{
 				BaseSharkScript shark = enemy.GetComponent<BaseSharkScript>();
+				Vector2 turn = Turn(look, enemy.transform.position);
 				Vector2 drag = DragTo(look, enemy.transform.position);
-				Console.WriteLine(string.Format("{0} ({1}) {2:F1} m (drag {3:F2} {4:F2}){5}", enemy.name.Replace("(Clone)", ""),
-					shark.sharkModel.activeSelf ? "shark" : "crocodile", Vector3.Distance(enemy.transform.position, player.transform.position),
-					drag.x, drag.y, shark.healthScript.enabled ? string.Format(", health bar {0:F0}%", shark.healthScript.bar.localScale.x * 100) : ""));
+				Console.WriteLine(string.Format("{0} ({1}) {2:F1} m, bearing {3:F1} elevation {4:F1} from the aim (drag {5:F2} {6:F2}){7}",
+					enemy.name.Replace("(Clone)", ""), shark.sharkModel.activeSelf ? "shark" : "crocodile",
+					Vector3.Distance(enemy.transform.position, player.transform.position), turn.x, turn.y, drag.x, drag.y,
+					shark.healthScript.enabled ? string.Format(", health bar {0:F0}%", shark.healthScript.bar.localScale.x * 100) : ""));
 			}
 		}
 
 		/// <summary>
-		/// The drag that turns the aim onto the point: MouseLook turns a pixel by the frame's time
-		/// times its sensitivity, yaw first, pitch up.
+		/// The turn, in degrees of yaw and of pitch up, from the aim to the point.
 		/// </summary>
-		public static Vector2 DragTo(MouseLook look, Vector3 point)
+		static Vector2 Turn(MouseLook look, Vector3 point)
 		{
 			Vector3 d = point - look.transform.position;
 			Vector3 aim = look.transform.localEulerAngles;
-			float yaw = Mathf.DeltaAngle(aim.y, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg);
-			float pitch = Mathf.Atan2(d.y, Mathf.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg + Signed(aim.x);
+			return new Vector2(Mathf.DeltaAngle(aim.y, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg),
+				Mathf.Atan2(d.y, Mathf.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg + Signed(aim.x));
+		}
+
+		/// <summary>
+		/// The drag that turns the aim onto the point: MouseLook turns a pixel by the frame's time
+		/// times its sensitivity.
+		/// </summary>
+		public static Vector2 DragTo(MouseLook look, Vector3 point)
+		{
 			float perPixel = Program.FRAME * Time.timeScale * (Time.timeScale == 0.1f ? 12 : 1) * look.sensitivity;
-			return new Vector2(yaw / perPixel, pitch / perPixel);
+			return Turn(look, point) * (1 / perPixel);
 		}
 
 		static float Signed(float angle)
