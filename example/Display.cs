@@ -25,7 +25,7 @@ namespace Example
 			{
 				BaseSharkScript shark = enemy.GetComponent<BaseSharkScript>();
 				Vector2 turn = Turn(look, enemy.transform.position);
-				Vector2 drag = DragTo(look, enemy.transform.position);
+				Vector2 drag = turn * (1 / DegreesPerPixel(look));
 				Console.WriteLine(string.Format("{0} ({1}) {2:F1} m, bearing {3:F1} elevation {4:F1} from the aim (drag {5:F2} {6:F2}){7}",
 					enemy.name.Replace("(Clone)", ""), shark.sharkModel.activeSelf ? "shark" : "crocodile",
 					Vector3.Distance(enemy.transform.position, player.transform.position), turn.x, turn.y, drag.x, drag.y,
@@ -45,13 +45,19 @@ namespace Example
 		}
 
 		/// <summary>
-		/// The drag that turns the aim onto the point: MouseLook turns a pixel by the frame's time
-		/// times its sensitivity.
+		/// The drag that turns the aim onto the point.
 		/// </summary>
 		public static Vector2 DragTo(MouseLook look, Vector3 point)
 		{
-			float perPixel = Program.FRAME * Time.timeScale * (Time.timeScale == 0.1f ? 12 : 1) * look.sensitivity;
-			return Turn(look, point) * (1 / perPixel);
+			return Turn(look, point) * (1 / DegreesPerPixel(look));
+		}
+
+		/// <summary>
+		/// MouseLook turns a pixel of drag by the frame's time times its sensitivity.
+		/// </summary>
+		static float DegreesPerPixel(MouseLook look)
+		{
+			return Program.FRAME * Time.timeScale * (Time.timeScale == 0.1f ? 12 : 1) * look.sensitivity;
 		}
 
 		static float Signed(float angle)

@@ -68,6 +68,15 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>
+	/// Ends the level as the boss's and the tutorial's last enemy do, with no more spawning.
+	/// </summary>
+	protected static void CompleteLevel()
+	{
+		Spawner.killSpawning();
+		Spawner.tutorialLevelComplete();
+	}
+
+	/// <summary>
 	/// One drag that puts the target under the crosshair, from the turn Display prints.
 	/// </summary>
 	protected static void AimAt(GameObject target)

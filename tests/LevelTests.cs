@@ -71,7 +71,7 @@ public class LevelTests : GameTest
 	{
 		Social.localUser.Authenticate(success => { });
 		Play(2);
-		GrayShark(out GraySharkScript shark);
+		GraySharkScript shark = Spawn(Spawner.graySharkPrefab, 0, 40, true, 20);
 		Assert.True(Until(() => !shark.sharkAlive(), 3));
 		Assert.Equal("3", Text("EnemiesLeft"));
 		Assert.InRange(Constants.killBonus, 17, 20);
@@ -84,11 +84,6 @@ public class LevelTests : GameTest
 		Wait(1.1f);
 		Assert.False(shark.gameObject.activeSelf);
 		Assert.Same(shark, Spawner.graySharkPrefab.Spawn(Vector3.zero));
-	}
-
-	static void GrayShark(out GraySharkScript shark)
-	{
-		shark = Spawn(Spawner.graySharkPrefab, 0, 40, true, 20);
 	}
 
 	[Fact]
@@ -186,12 +181,6 @@ public class LevelTests : GameTest
 		Assert.Equal(Constants.killBonus, PreferenceManager.getPlayerCash());
 		Assert.Equal(2, PreferenceManager.getLevelNumber());
 		Assert.Equal("Level2:Failure", GameAnalyticsSDK.Wrapper.GA_Wrapper.Events.Last().Fields[0]);
-	}
-
-	static void CompleteLevel()
-	{
-		Spawner.killSpawning();
-		Spawner.tutorialLevelComplete();
 	}
 
 	[Fact]

@@ -3,12 +3,6 @@ using Xunit;
 
 public class RuleTests : GameTest
 {
-	static void CompleteLevel()
-	{
-		Spawner.killSpawning();
-		Spawner.tutorialLevelComplete();
-	}
-
 	[Theory]
 	[InlineData(5, "Gold")]
 	[InlineData(9, "Silver")]

@@ -32,7 +32,7 @@ public class MoPubManager : MonoBehaviour
 		readyAt = Time.time + LOAD_TIME;
 	}
 
-	internal static void Shown() { state = INTERSTITIAL_STATES.IDLE; }
+	internal static void BackToIdle() { state = INTERSTITIAL_STATES.IDLE; }
 }
 
 public class MoPubAndroid
@@ -49,6 +49,6 @@ public class MoPubAndroid
 	{
 		Debug.Log("MoPub: showing " + adUnitId);
 		Shown.Add(adUnitId);
-		MoPubManager.Shown();
+		MoPubManager.BackToIdle();
 	}
 }
