@@ -13,12 +13,14 @@ namespace Example
 	public static class Program
 	{
 		public const float FRAME = 1f / 30f;
+		const string USAGE = "commands: wait S | drag DX DY | hold KEY S | mouse DX DY | click | send OBJECT METHOD | load SCENE | show | prefs | quit";
 
 		public static void Main()
 		{
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 			Scenes.Register();
 			Engine.LoadScene("Menus");
+			Console.WriteLine(USAGE);
 			string line;
 			while ((line = Console.ReadLine()) != null)
 			{
@@ -34,7 +36,7 @@ namespace Example
 				}
 				catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is KeyNotFoundException)
 				{
-					Console.WriteLine(e.Message + "\nusage: wait S | drag DX DY | hold KEY S | mouse DX DY | click | send OBJECT METHOD | load SCENE | show | prefs | quit");
+					Console.WriteLine(e.Message + "\n" + USAGE);
 				}
 			}
 		}
