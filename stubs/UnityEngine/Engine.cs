@@ -273,7 +273,7 @@ namespace UnityEngine
 				if (mb == null)
 					continue;
 				Sleep(mb);
-				coroutines.ForEach(co => { if (ReferenceEquals(co.owner, mb)) co.done = true; });
+				mb.StopAllCoroutines();
 			}
 			foreach (Transform child in go.transform)
 			{
@@ -323,8 +323,8 @@ namespace UnityEngine
 			Sleep(mb);
 			if (mb.awoken)
 				Call(mb, "OnDestroy");
+			mb.StopAllCoroutines();
 			mb.destroyed = true;
-			coroutines.ForEach(c => { if (ReferenceEquals(c.owner, mb)) c.done = true; });
 			invokes.ForEach(i => { if (ReferenceEquals(i.owner, mb)) i.cancelled = true; });
 		}
 	}

@@ -32,7 +32,7 @@ namespace UnityEngine
 
 		public void StopAllCoroutines()
 		{
-			Engine.coroutines.ForEach(c => { if (c.owner == this) c.done = true; });
+			Engine.coroutines.ForEach(c => { if (ReferenceEquals(c.owner, this)) c.done = true; });
 		}
 
 		public void Invoke(string methodName, float time)
