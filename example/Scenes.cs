@@ -52,7 +52,6 @@ namespace Example
 			bar.coinsText = Text("Coins", go);
 			bar.cashText = Text("Cash", go);
 			bar.xpLevelText = Text("XpLevel", go);
-			bar.updateBars();
 			return bar;
 		}
 

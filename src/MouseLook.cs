@@ -857,21 +857,21 @@ public class MouseLook : MonoBehaviour
 
 		float  angle=360;
 
-		if(temp.y>MinRotationX)
+		if(temp.y>maxRotationX)
 		{
 			temp.y-=angle;
 		}
-		else if(temp.y<maxRotationX)
+		else if(temp.y<MinRotationX)
 		{
 			temp.y+=angle;
 			
 		}
 
-		if(temp.x>MinRotationY)
+		if(temp.x>maxRotationY)
 		{
 			temp.x-=angle;
 		}
-		else if(temp.x<maxRotationY)
+		else if(temp.x<MinRotationY)
 		{
 			temp.x+=angle;
 			

@@ -37,6 +37,7 @@ public class PlayerScript : MonoBehaviour
 		health = MAX_HEALTH;
 		hud.gameObject.SetActive(true);
 		controlScript.showGuns();
+		controlScript.updateGunAndRate();
 		controlScript.enableFireControl();
 		timer.startTime();
 		// startSpawning updates the HUD once the level's enemy count is known.

@@ -201,7 +201,7 @@ public class SharkMovementScript : MonoBehaviour
             // half second as wave counts down.
             Vector3 fwd = new Vector3(transform.forward.x+(mul*wave),transform.forward.y,transform.forward.z);
 
-            transform.position += fwd * movementSpeed * Time.deltaTime;
+            transform.position += fwd * movementSpeed * Time.deltaTime * backsign;
 
             wave -= Time.deltaTime;
 

@@ -1,13 +1,18 @@
 using UnityEngine;
 
 /// <summary>
-/// The bar with the player's coins, cash and XP level.
+/// The bar with the player's coins, cash and XP level, kept current each frame.
 /// </summary>
 public class TopBarScript : MonoBehaviour
 {
 	public TextMesh coinsText;
 	public TextMesh cashText;
 	public TextMesh xpLevelText;
+
+	void Update()
+	{
+		updateBars();
+	}
 
 	public void updateBars()
 	{

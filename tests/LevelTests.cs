@@ -47,6 +47,8 @@ public class LevelTests : GameTest
 		Assert.True(Vector3.Distance(before, circling.transform.position) > 2);
 		Assert.InRange(Vector3.Distance(circling.transform.position, Boat.transform.position), 18, 21);
 		Assert.True(wave.transform.position.x < waveX);
+		Assert.True(Until(() => Vector3.Distance(wave.transform.position, Boat.transform.position) >= 20, 8));
+		Assert.True(Until(() => Vector3.Distance(wave.transform.position, Boat.transform.position) < 10, 8));
 	}
 
 	[Fact]
@@ -132,6 +134,9 @@ public class LevelTests : GameTest
 		Assert.True(Until(() => !shark.sharkAlive(), 3));
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(100, Boat.getHealth());
+		Vector3 aim = Gun.transform.forward;
+		Program.Drag(1, 1);
+		Assert.InRange(Vector3.Distance(aim, Gun.transform.forward), 0.0001f, 0.05f);
 	}
 
 	[Fact]
@@ -161,6 +166,9 @@ public class LevelTests : GameTest
 		Assert.Equal(new AsLevelManager().calculateStagebonus(Boat.getHealth()).ToString(), Text("RewardCoins"));
 		Assert.Equal(Constants.killBonus + 100, int.Parse(Text("RewardCash")));
 		Assert.Equal(Constants.killBonus + 100, PreferenceManager.getPlayerCash());
+		Wait(0.1f);
+		Assert.Equal(PreferenceManager.getPlayerCash().ToString(), Text("Cash"));
+		Assert.Equal(PreferenceManager.getPlayerCoins().ToString(), Text("Coins"));
 		Assert.Equal("Level2:Success", GameAnalyticsSDK.Wrapper.GA_Wrapper.Events.Last().Fields[0]);
 		Assert.Equal(3, Social.Scores.Single().Value);
 	}
@@ -186,17 +194,20 @@ public class LevelTests : GameTest
 	[Fact]
 	public void ResultsButtonsGoOnRetryGoHomeOrOpenTheLevelSelect()
 	{
-		Play(2);
+		Play(1);
 		CompleteLevel();
 		Send("Results", "OnNext");
 		Assert.Null(Find("Results"));
-		Assert.Equal("5", Text("EnemiesLeft"));
+		Assert.Equal("4", Text("EnemiesLeft"));
+		Spawn(Spawner.blackSharkPrefab, 0, 60, true, 10000);
+		Assert.True(Until(() => Find("ReloadText") != null, 10));
+		Assert.Equal(30, Constants.Bullet_Fired);
 		CompleteLevel();
 		GameObject boat = Find("Boat");
 		Send("Results", "OnRetry");
 		Wait(2.1f);
 		Assert.NotSame(boat, Find("Boat"));
-		Assert.Equal("6", Text("EnemiesLeft"));
+		Assert.Equal("5", Text("EnemiesLeft"));
 		Assert.Equal(90, PlayerPrefs.GetInt("Energy_CurrentEnergy"));
 		CompleteLevel();
 		Send("Results", "onLevelSelection");
