@@ -142,6 +142,7 @@ namespace Example
 			anim.sharkAnim = Clips(shark.sharkModel, "Swim", "Death", "Attack");
 			anim.crocAnim = Clips(shark.crocModel, "Idle", "Swim", "Die", "Bite_Attack");
 			anim.idleAnimSpeed = anim.SwimAnimSpeed = anim.AttackAnimSpeed = anim.sharkSwimAnimSpeed = anim.sharkDeathAnimSpeed = anim.sharkAttackAnimSpeed = 1;
+			anim.DieAnimSpeed = 2;
 			shark.targetSprite = Obj("KillShotTarget", root, 0, 0, 2, false);
 			shark.particles = Obj("Particles", root, 0, 0, 0, false).AddComponent<ParticleEmitter>();
 			shark.healthScript = Obj("HealthBar", root, 0, 2.5f, 0).AddComponent<HealthScript>();

@@ -190,6 +190,7 @@ public class BaseSharkScript : MonoBehaviour
 
             spawnManager.tutorialLevelComplete();
 
+            LeanTween.cancel(gameObject);
             this.Recycle<BaseSharkScript>();
             
         }

@@ -254,6 +254,7 @@ public class LevelCompleteFailScript : MonoBehaviour {
 			btnContinue.SetActive(false);
 			FailText.gameObject.SetActive(true);
 			WinText.gameObject.SetActive(false);
+			MedalsRoot.gameObject.SetActive(false);
 			CoinsText.text = coins.ToString();
 		}else{
 

@@ -45,6 +45,7 @@ public class LevelSelection : MonoBehaviour {
 			}
 			else if(i == (currentLevel%16)-1){
 
+				levels[i].SetActive(true);
 				levels[i].collider.enabled = true;
 				CurrentLevelAnimatedSprite.transform.parent = this.transform;
 				// The current button's own sprite is made fully transparent, and the animated
@@ -55,6 +56,8 @@ public class LevelSelection : MonoBehaviour {
 			}
 			else if(i > (currentLevel%16)-1){
 
+				levels[i].SetActive(true);
+				levels[i].GetComponent<tk2dSprite>().color = Color.white;
 				levels[i].collider.enabled = false;
 			}
 

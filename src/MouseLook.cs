@@ -504,7 +504,8 @@ public class MouseLook : MonoBehaviour
 
 
 	/// <summary>
-	/// Re-arms firing after FIRE_RATE, flashes a muzzle and holds both barrels at full spin.
+	/// Re-arms firing after FIRE_RATE, flashes a muzzle and holds both barrels at full spin, or
+	/// slows and stops them once the magazine is empty.
 	/// </summary>
 	IEnumerator enableFire()
 	{
@@ -522,12 +523,12 @@ public class MouseLook : MonoBehaviour
 		canFire = true;
 		animateMuzzle();
 
-		if(AirGunCapacity < Constants.Bullet_Fired)
+		if(AirGunCapacity <= Constants.Bullet_Fired)
 		{
 			isTouchOver = true;
 			StartCoroutine("SlowBarrel");
 			StartCoroutine("StopBarrel");
-			StopCoroutine("enableFire");
+			yield break;
 		}
 		
 		Left.SetInteger("State",2);

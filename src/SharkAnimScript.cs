@@ -29,7 +29,7 @@ public class SharkAnimScript : MonoBehaviour
 			
 			crocAnim["Idle"].speed = idleAnimSpeed;
 			crocAnim["Swim"].speed = SwimAnimSpeed;
-			crocAnim["Die"].speed = 2.0f;
+			crocAnim["Die"].speed = DieAnimSpeed;
 			crocAnim["Bite_Attack"].speed = AttackAnimSpeed;
 			
 			sharkAnim["Swim"].speed = sharkSwimAnimSpeed;
@@ -87,9 +87,9 @@ public class SharkAnimScript : MonoBehaviour
 			case AnimState.DEATH:
 				animClip = sharkAnim.GetClip ("Death");
 				break;
-			// IDLE and NONE reuse the clip from the previous call.
+			// IDLE and NONE have no shark clip, so nothing plays.
 			default:
-				break;
+				return;
 			}
 			
 			if (isLooping) {

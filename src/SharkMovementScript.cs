@@ -107,6 +107,11 @@ public class SharkMovementScript : MonoBehaviour
     {
         hasHit = false;
         hasJumped = false;
+        backsign = 1f;
+        stopBoss = false;
+        bossAttackCount = 0;
+        hasDived = false;
+        isUnderShip = false;
 
         startTime = Time.time;
 
@@ -173,6 +178,7 @@ public class SharkMovementScript : MonoBehaviour
                     // Waiting inside the coroutine freezes movement for attackDelay seconds before
                     // the next approach.
                     yield return new WaitForSeconds(attackDelay);
+                    movementSpeed = baseSpeed;
                     backsign *= -1;
                     hasHit = false;
                 }
@@ -357,6 +363,7 @@ public class SharkMovementScript : MonoBehaviour
         {
             if (currentDistance >= returnDistnace)
             {
+                movementSpeed = baseSpeed;
                 backsign *= -1;
                 hasHit = false;
             }

@@ -49,6 +49,15 @@ public class LevelTests : GameTest
 		Assert.True(wave.transform.position.x < waveX);
 		Assert.True(Until(() => Vector3.Distance(wave.transform.position, Boat.transform.position) >= 20, 8));
 		Assert.True(Until(() => Vector3.Distance(wave.transform.position, Boat.transform.position) < 10, 8));
+		circling.GetComponent<BaseSharkScript>().setDamage(100);
+		wave.GetComponent<BaseSharkScript>().setDamage(100);
+		Assert.True(Until(() => Vector3.Distance(straight.transform.position, Boat.transform.position) <= 6.5f, 12));
+		Wait(0.5f);
+		straight.GetComponent<BaseSharkScript>().setDamage(100);
+		Wait(3.1f);
+		Assert.Same(straight, Spawn(Spawner.graySharkPrefab, 0, 30, true, 100).gameObject);
+		Wait(1);
+		Assert.True(Vector3.Distance(straight.transform.position, Boat.transform.position) < 25);
 	}
 
 	[Fact]

@@ -41,6 +41,12 @@ public class MenuTests : GameTest
 		Assert.Null(Find("Level14"));
 		Assert.True(Find("Level15").collider.enabled);
 		Assert.True(Find("CurrentLevelMarker").activeInHierarchy);
+		Send("LevelSelect", "onBack");
+		PreferenceManager.setLevelNumber(31);
+		Send("MainMenu", "OnPlayButtonPressed");
+		Assert.True(Find("Level1").collider.enabled);
+		Assert.NotNull(Find("Level14"));
+		Assert.Equal(1, Find("Level15").GetComponent<tk2dSprite>().color.a);
 	}
 
 	[Fact]
