@@ -148,8 +148,6 @@ public class BaseSharkScript : MonoBehaviour
             
             isAlive = false;
             transform.collider.enabled = false;
-            float dist = Vector3.Distance(playerScript.gameObject.transform.position, gameObject.transform.position);
-
             playDeathAnimation();
             StartCoroutine("recycleSelf");
 
@@ -301,7 +299,7 @@ public class BaseSharkScript : MonoBehaviour
 
     public void lookAtPlayer()
     {
-        transform.LookAt(GameObject.FindGameObjectWithTag("Player").gameObject.transform.position);
+        transform.LookAt(GameObject.FindGameObjectWithTag("Player").transform.position);
         transform.eulerAngles = new Vector3(0f, transform.eulerAngles.y, 0f);
     }
 

@@ -96,7 +96,7 @@ public class LevelCompleteFailScript : MonoBehaviour {
 		MEDAL = calculateMedals(player.timer.stopTime());
 		// Kills are total enemies minus those remaining; this must run before totalEnemies is
 		// zeroed a few lines below.
-		STATCONSTANTS.calculateAndSaveXp((Constants.totalEnemies) - LMC.g_enemyUnitsRemaining,0);
+		STATCONSTANTS.calculateAndSaveXp(Constants.totalEnemies - LMC.g_enemyUnitsRemaining,0);
 		STATCONSTANTS.updateXpLevel();
         bar = GameObject.Find("TopBar").GetComponent<TopBarScript>();
         bar.updateBars();
@@ -105,7 +105,7 @@ public class LevelCompleteFailScript : MonoBehaviour {
         txtLevel.text = (PreferenceManager.getLevelNumber()-(Constants.isGameOver? 0 : 1)).ToString();
 		// getScore reads totalEnemies, so it has to run before the reset that follows.
 		txtScore.text = getScore().ToString();
-		txtHeadshots.text = (0).ToString();
+		txtHeadshots.text = "0";
 		// Clearing these counters makes any later read of totalEnemies on this screen return zero.
 		Constants.totalEnemies = 0;
 		Constants.totalSpawn = 0;
@@ -159,8 +159,7 @@ public class LevelCompleteFailScript : MonoBehaviour {
 	int getScore(){
 		Debug.Log("Total : "+Constants.totalEnemies);
 		Debug.Log("Remaining : "+LMC.g_enemyUnitsRemaining);
-		int score = ((Constants.totalEnemies) - LMC.g_enemyUnitsRemaining) * 50;
-		return score;
+		return (Constants.totalEnemies - LMC.g_enemyUnitsRemaining) * 50;
 
 	}
 
@@ -220,7 +219,7 @@ public class LevelCompleteFailScript : MonoBehaviour {
 		
 
 		DestroyText[counter].SetActive(true);
-		LeanTween.scale(DestroySections[counter].gameObject, new Vector3(1,1,1),.1f).setUseEstimatedTime(true);
+		LeanTween.scale(DestroySections[counter], new Vector3(1,1,1),.1f).setUseEstimatedTime(true);
 		counter++;
 	} 
 
@@ -249,12 +248,12 @@ public class LevelCompleteFailScript : MonoBehaviour {
 			// On a fail the coins are zeroed and shown as zero, but the cash earned is still
 			// granted.
 			coins = 0;
-			WinText.gameObject.SetActive(false);
+			WinText.SetActive(false);
 			btnRetry.SetActive(true);
 			btnContinue.SetActive(false);
-			FailText.gameObject.SetActive(true);
-			WinText.gameObject.SetActive(false);
-			MedalsRoot.gameObject.SetActive(false);
+			FailText.SetActive(true);
+			WinText.SetActive(false);
+			MedalsRoot.SetActive(false);
 			CoinsText.text = coins.ToString();
 		}else{
 
@@ -269,27 +268,27 @@ public class LevelCompleteFailScript : MonoBehaviour {
 			GameAnalytics.NewDesignEvent("Level"+(PreferenceManager.getLevelNumber()-1).ToString()+":Success");
 			// The submitted score is the already-advanced level number.
 			PlayServicesManager.SubmitScore(PreferenceManager.getLevelNumber(),"YOUR_LEADERBOARD_ID");
-			WinText.gameObject.SetActive(true);
+			WinText.SetActive(true);
 
-			FailText.gameObject.SetActive(false);
+			FailText.SetActive(false);
 			btnRetry.SetActive(false);
 			btnContinue.SetActive(true);
-			MedalsRoot.gameObject.SetActive(true);
+			MedalsRoot.SetActive(true);
 			if(MEDAL == Constants.Medals.BRONZE){
 
-				BrawnsMedal.gameObject.SetActive(true);
-				GoldMedal.gameObject.SetActive(false);
-				SilverMedal.gameObject.SetActive(false);
+				BrawnsMedal.SetActive(true);
+				GoldMedal.SetActive(false);
+				SilverMedal.SetActive(false);
 			}else if(MEDAL == Constants.Medals.GOLD){
 
-				GoldMedal.gameObject.SetActive(true);
-				BrawnsMedal.gameObject.SetActive(false);
-				SilverMedal.gameObject.SetActive(false);
+				GoldMedal.SetActive(true);
+				BrawnsMedal.SetActive(false);
+				SilverMedal.SetActive(false);
 			}else if(MEDAL == Constants.Medals.SILVER){
 
-				SilverMedal.gameObject.SetActive(true);
-				GoldMedal.gameObject.SetActive(false);
-				BrawnsMedal.gameObject.SetActive(false);
+				SilverMedal.SetActive(true);
+				GoldMedal.SetActive(false);
+				BrawnsMedal.SetActive(false);
 			}
 		}
 			

@@ -50,7 +50,7 @@ public class LevelSelection : MonoBehaviour {
 				CurrentLevelAnimatedSprite.transform.parent = this.transform;
 				// The current button's own sprite is made fully transparent, and the animated
 				// marker is placed over it.
-				levels[i].gameObject.GetComponent<tk2dSprite>().color = new Color(0,0,0,0);
+				levels[i].GetComponent<tk2dSprite>().color = new Color(0,0,0,0);
 				CurrentLevelAnimatedSprite.SetActive(true);
 				CurrentLevelAnimatedSprite.transform.position = levels[i].transform.position;
 			}

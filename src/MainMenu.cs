@@ -33,13 +33,13 @@ public class MainMenu : MonoBehaviour {
 
 	public void hideTapdaqAd(){
 
-		FindObjectOfType<TapdaqManager>().GetComponent<TapdaqManager>().HideMainMenuAd();
+		FindObjectOfType<TapdaqManager>().HideMainMenuAd();
 
 	}
 
 	void showTapdaqAd(){
 		
-		FindObjectOfType<TapdaqManager>().GetComponent<TapdaqManager>().showMainMenu();
+		FindObjectOfType<TapdaqManager>().showMainMenu();
 	}
 	/// <summary>
 	/// Waits up to 7 seconds for the Tapdaq menu ad, or less if no ad is available, then hides the
@@ -65,7 +65,7 @@ public class MainMenu : MonoBehaviour {
 		
 		hideTapdaqAd();
 		Constants.LevelSwitchFromMenu = true;
-		LevelSelectScreen.gameObject.SetActive(true);
+		LevelSelectScreen.SetActive(true);
 	}
 
 	public void OnStoreButtonPressed(){

@@ -560,14 +560,14 @@ public class MouseLook : MonoBehaviour
 
 		for(int i=0;i<5;)
 		{
-			bullets[i++].gameObject.SetActive(false);
+			bullets[i++].SetActive(false);
 		}
 		
 		yield return new WaitForSeconds(bulletDelay);
 		
 		while(Count<5)
 		{
-			bullets[Count++].gameObject.SetActive(true);
+			bullets[Count++].SetActive(true);
 			// Stops at the fifth icon so no extra wait follows; Count is shared with
 			// reloadBullets, which sets it back to 0.
 			if(Count==5)
@@ -804,7 +804,7 @@ public class MouseLook : MonoBehaviour
 		
 		if(axes==RotationAxes.MouseXAndY)
 		{
-			float deltaTime =  (Time.deltaTime);
+			float deltaTime = Time.deltaTime;
 			
 			if(Time.timeScale==0.1f)
 			{

@@ -30,21 +30,13 @@ public class PoolHandler : MonoBehaviour {
 	public RocketScript getRocket(Vector3 position) {	// accessor for rockets
 		// Uses the same prefab field that Awake passed to CreatePool, so both places must refer to
 		// one prefab.
-		RocketScript obj = ObjectPool.Spawn<RocketScript>(rocketPrefab, position);
-
-		return (RocketScript) obj;
-
+		return ObjectPool.Spawn<RocketScript>(rocketPrefab, position);
 	}
     public ShipRocketScript getShipRocket(Vector3 position)
     {   // accessor for ship rockets
-        ShipRocketScript obj = ObjectPool.Spawn<ShipRocketScript>(shipRocketPrefab, position);
-
-        return (ShipRocketScript)obj;
-
+        return ObjectPool.Spawn<ShipRocketScript>(shipRocketPrefab, position);
     }
     public FireEffectParticleScript getFireEffect(Vector3 position) {		// accessor for rocket fire effects
-		FireEffectParticleScript obj = (FireEffectParticleScript) ObjectPool.Spawn<FireEffectParticleScript>(fireEffectPrefab, position);
-		
-		return (FireEffectParticleScript) obj;
+		return ObjectPool.Spawn<FireEffectParticleScript>(fireEffectPrefab, position);
 	}
 }

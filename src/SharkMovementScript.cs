@@ -273,8 +273,7 @@ public class SharkMovementScript : MonoBehaviour
 
             killShotLogic();
 
-            Vector3 fwd = new Vector3(transform.forward.x, transform.forward.y, transform.forward.z);
-            transform.position += fwd * movementSpeed * Time.deltaTime;
+            transform.position += transform.forward * movementSpeed * Time.deltaTime;
 
             yield return Methods._sync(this);
         }
@@ -458,7 +457,7 @@ public class SharkMovementScript : MonoBehaviour
         LeanTween.rotateY(this.gameObject, 270, 1);
 
         // The boat shake lasts 7 s, while finishAttack runs after 6 s.
-        iTween.ShakeRotation(player.gameObject, new Vector3(2f, 2f, 2f), 7f);
+        iTween.ShakeRotation(player, new Vector3(2f, 2f, 2f), 7f);
         Invoke("finishAttack", 6f);
 
         // Deals a quarter of hitDamage every 2 s, starting at once, until finishAttack cancels it;
