@@ -18,7 +18,7 @@ public class EnemySpawnManager : MonoBehaviour
     public static event Action OnLevelCompleted;
 
     //Time
-    private float mBulletsTimerFistStart = 0;
+    private float mBulletsTimerFirstStart = 0;
 
     //Spawning
     private float mStartSpawnDelay = 3;
@@ -38,8 +38,8 @@ public class EnemySpawnManager : MonoBehaviour
 
     AsLevelManager asLevelManagerScript;
 
-    List<GameObject> sharkSpawPointList;
-    List<GameObject> crocSpawPointList;
+    List<GameObject> sharkSpawnPointList;
+    List<GameObject> crocSpawnPointList;
 
     List<EnemyScript> enemyList;
     float spawnTimer = 1f;
@@ -80,7 +80,7 @@ public class EnemySpawnManager : MonoBehaviour
         }
         // When the tutorial preference is false, only the tutorial count is set and no spawn
         // routine starts; tutorial enemies come through spawnTutorialSharks instead.
-        if (!PreferenceManager.getGameTutorialShowin())
+        if (!PreferenceManager.getGameTutorialShown())
         {
 
             Constants.totalEnemies = TUTORIAL_ENEMIES;
@@ -278,26 +278,26 @@ public class EnemySpawnManager : MonoBehaviour
             pType = 1;
         }
         //Shark spawn within a random posotion from available positions
-        Vector3 spawnPostion = getSharkSpawnPosition(sharkFlag);
+        Vector3 spawnPosition = getSharkSpawnPosition(sharkFlag);
 
         //Shark is spawned from the pool of its type
 
         switch (pType)
         {
             case 0:
-                GraySharkScript gSharkScript = ObjectPoolExtensions.Spawn<GraySharkScript>(graySharkPrefab, spawnPostion);
+                GraySharkScript gSharkScript = ObjectPoolExtensions.Spawn<GraySharkScript>(graySharkPrefab, spawnPosition);
                 gSharkScript.OnGrayShark( sharkFlag, asLevelManagerScript.getEnemyHealth(0), isKillShotShark);
                 break;
             case 1:
-                GreenSharkScript gSharkScript2 = ObjectPoolExtensions.Spawn<GreenSharkScript>(greenSharkPrefab, spawnPostion);
+                GreenSharkScript gSharkScript2 = ObjectPoolExtensions.Spawn<GreenSharkScript>(greenSharkPrefab, spawnPosition);
                 gSharkScript2.OnGreenSharkSpawn(sharkFlag, asLevelManagerScript.getEnemyHealth(1), isKillShotShark);
                 break;
             case 2:
-                OrangeSharkScript oSharkScript = ObjectPoolExtensions.Spawn<OrangeSharkScript>(orangeSharkPrefab, spawnPostion);
+                OrangeSharkScript oSharkScript = ObjectPoolExtensions.Spawn<OrangeSharkScript>(orangeSharkPrefab, spawnPosition);
                 oSharkScript.OnOrangeSharkSpawn( sharkFlag, asLevelManagerScript.getEnemyHealth(2), isKillShotShark);
                 break;
             case 3:
-                BlackSharkScript bSharkScript = ObjectPoolExtensions.Spawn<BlackSharkScript>(blackSharkPrefab, spawnPostion);
+                BlackSharkScript bSharkScript = ObjectPoolExtensions.Spawn<BlackSharkScript>(blackSharkPrefab, spawnPosition);
                 bSharkScript.OnBlackSharkSpawn( sharkFlag, asLevelManagerScript.getEnemyHealth(3), isKillShotShark);
                 break;
         }
@@ -319,10 +319,10 @@ public class EnemySpawnManager : MonoBehaviour
         {
             // Random.Range with int bounds excludes the upper bound, so the index is always within
             // the list; an empty list makes this throw.
-            return sharkSpawPointList[UnityEngine.Random.Range(0, sharkSpawPointList.Count)].transform.position;//Spawns in Shark starting position
+            return sharkSpawnPointList[UnityEngine.Random.Range(0, sharkSpawnPointList.Count)].transform.position;//Spawns in Shark starting position
 
         }
-        return crocSpawPointList[UnityEngine.Random.Range(0, crocSpawPointList.Count)].transform.position;//Spawns in Crocodile starting position
+        return crocSpawnPointList[UnityEngine.Random.Range(0, crocSpawnPointList.Count)].transform.position;//Spawns in Crocodile starting position
 
     }
 
@@ -343,17 +343,17 @@ public class EnemySpawnManager : MonoBehaviour
 
     /**
      * Parameters : null
-     * Returns : null. Update the sharkSpawPointList and crocSpawPointList with the child GameObjects of the SharkSpawnPointParent and CrocSpawnPointParent  GameObject
+     * Returns : null. Update the sharkSpawnPointList and crocSpawnPointList with the child GameObjects of the SharkSpawnPointParent and CrocSpawnPointParent  GameObject
      * */
     private void saveSpawnPoints()
     {
-        sharkSpawPointList = new List<GameObject>();
-        crocSpawPointList = new List<GameObject>();
+        sharkSpawnPointList = new List<GameObject>();
+        crocSpawnPointList = new List<GameObject>();
         foreach (Transform child in SharkSpawnPointParent.transform)
-            sharkSpawPointList.Add(child.gameObject);
+            sharkSpawnPointList.Add(child.gameObject);
 
         foreach (Transform child in CrocSpawnPointParent.transform)
-            crocSpawPointList.Add(child.gameObject);
+            crocSpawnPointList.Add(child.gameObject);
 
 
 

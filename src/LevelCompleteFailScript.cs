@@ -113,8 +113,8 @@ public class LevelCompleteFailScript : MonoBehaviour {
 
 			PreferenceManager.upgradeUntouchable(1);
 
-			int un = PreferenceManager.getUntouchable();
-			Debug.Log("===================Untouchable================="+un);
+			int untouchable = PreferenceManager.getUntouchable();
+			Debug.Log("===================Untouchable================="+untouchable);
 		}
 		AdManager.ShowPHContent(AdManager.PH_LEVELCOMPLETE);
 		
@@ -229,18 +229,18 @@ public class LevelCompleteFailScript : MonoBehaviour {
 	}
 	
 	void setValues(){
-		float playeLefttHlth = player.getHealth();
+		float playerHealthLeft = player.getHealth();
 		spawnManager = GameObject.FindGameObjectWithTag("SpawnManager").GetComponent<EnemySpawnManager>();
 		// The stage-completion cash bonus is added only on a win; the kill bonus is always paid.
 		int cash = Constants.killBonus + (Constants.isGameOver? 0 : spawnManager.getLevelManager().calculateStageCompletionCash());
 		// The coin bonus is worked out from the raw health, before it is clamped to zero below.
-		int coins = spawnManager.getLevelManager().calculateStagebonus(playeLefttHlth);
+		int coins = spawnManager.getLevelManager().calculateStagebonus(playerHealthLeft);
 		
 		CashText.text = cash.ToString();
 		CoinsText.text = coins.ToString();
 		
-		if(playeLefttHlth < 0)
-			playeLefttHlth = 0;
+		if(playerHealthLeft < 0)
+			playerHealthLeft = 0;
 		
 		if(Constants.isGameOver){
 

@@ -639,7 +639,7 @@ public class MouseLook : MonoBehaviour
 	/// Fires at most one shot per canFire window, and only while shots fired are below capacity.
 	/// Damage applies only if the target has a BaseSharkScript.
 	/// </summary>
-	public void OnTap(GameObject enemyPlane)
+	public void OnTap(GameObject enemy)
 	{
 		if(AirGunCapacity > Constants.Bullet_Fired)
 		{
@@ -673,14 +673,14 @@ public class MouseLook : MonoBehaviour
 			
 			StartCoroutine("enableFire");
 
-			BaseSharkScript enemyScript=enemyPlane.GetComponent<BaseSharkScript>();
+			BaseSharkScript enemyScript=enemy.GetComponent<BaseSharkScript>();
 
 			if(enemyScript!=null)
 			{
 				enemyScript.setDamage(mBulletDamage);
 			}
 
-			// The blood goes to the last point the Update raycast hit, not to enemyPlane's
+			// The blood goes to the last point the Update raycast hit, not to enemy's
 			// position.
 			animateBloodSplat(hit.point);
 			

@@ -42,7 +42,7 @@ public class PlayerScript : MonoBehaviour
 		timer.startTime();
 		// startSpawning updates the HUD once the level's enemy count is known.
 		getSpawnManager().startSpawning();
-		if (!PreferenceManager.getGameTutorialShowin())
+		if (!PreferenceManager.getGameTutorialShown())
 			tutorial.startTutorial();
 	}
 

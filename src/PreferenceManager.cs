@@ -37,8 +37,8 @@ public static class PreferenceManager
 
 	public static int getShipStability() { return PlayerPrefs.GetInt("ShipStability", 2); }
 
-	public static bool getGameTutorialShowin() { return getBool("TutorialShown", false); }
-	public static void setGameTutorialShowin(bool shown) { setBool("TutorialShown", shown); }
+	public static bool getGameTutorialShown() { return getBool("TutorialShown", false); }
+	public static void setGameTutorialShown(bool shown) { setBool("TutorialShown", shown); }
 
 	public static bool IsSharkBoss
 	{

@@ -39,7 +39,7 @@ public class TutorialManager : MonoBehaviour
 		else if (LMC.g_enemyUnitsRemaining <= 0)
 		{
 			isRunning = false;
-			PreferenceManager.setGameTutorialShowin(true);
+			PreferenceManager.setGameTutorialShown(true);
 			// The level ends after the same pause as a normal level's.
 			Invoke("completeTutorial", spawnManager.levelCompleteOrBossShowDelay);
 		}

@@ -51,7 +51,7 @@ public abstract class GameTest : IDisposable
 	protected static void Play(int level, bool tutorial = false)
 	{
 		PlayerPrefs.SetInt("LevelNumber", level);
-		PreferenceManager.setGameTutorialShowin(!tutorial);
+		PreferenceManager.setGameTutorialShown(!tutorial);
 		Engine.LoadScene("LoadingScene");
 		Engine.Frame(Program.FRAME);
 	}

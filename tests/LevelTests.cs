@@ -260,9 +260,9 @@ public class LevelTests : GameTest
 		GreenSharkScript killShot = Enemies().Single().GetComponent<GreenSharkScript>();
 		killShot.setDamage(1000);
 		Assert.True(killShot.sharkAlive());
-		Assert.False(PreferenceManager.getGameTutorialShowin());
+		Assert.False(PreferenceManager.getGameTutorialShown());
 		Assert.True(Until(() => Find("Results") != null, 20, AimAtNearest));
-		Assert.True(PreferenceManager.getGameTutorialShowin());
+		Assert.True(PreferenceManager.getGameTutorialShown());
 		Assert.Equal(2, PreferenceManager.getLevelNumber());
 	}
 }
