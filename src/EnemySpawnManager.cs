@@ -50,8 +50,6 @@ public class EnemySpawnManager : MonoBehaviour
     // -----------------------------------------------------------------------
     void Awake()
     {
-        // Subsets of "0123" are stored for later use; this runs in Awake so it happens before the
-        // player can interact.
         subsets = Methods.generateSubset("0123"); //Because generation of subsets take a while, we do it before the user can even interact with the game.
         Physics.gravity = new Vector3(0, -9.8f, 0);
         enemyList = new List<EnemyScript>();
