@@ -528,7 +528,7 @@ public class SharkMovementScript : MonoBehaviour
         // so the tilt-down can be started twice.
         LeanTween.moveY(this.gameObject, upDistance, upDownTime).setOnComplete(onUpComplete).setEase(LeanTweenType.easeOutBack);
         LeanTween.rotateX(this.gameObject, -angleChange, upDownTime / 2f).setOnComplete(onRotateUpComplete);
-        Invoke("onRotateUpComplete", 1.2f);
+        Invoke("onRotateUpComplete", upDownTime);
 
     }
 
