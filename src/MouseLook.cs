@@ -680,7 +680,7 @@ public class MouseLook : MonoBehaviour
 				enemyScript.setDamage(mBulletDamage);
 			}
 
-			// The blood goes to the last point the Update raycast hit, not to enemy's
+			// The blood goes to the last point the Update raycast hit, not to the enemy's
 			// position.
 			animateBloodSplat(hit.point);
 			
